@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace StampaImg {
+    public class FilenameComparer : IComparer<string> {
+        private SortOrder OrderOfSort;
+        private CaseInsensitiveComparer ObjectCompare;
+
+        public FilenameComparer() {
+            OrderOfSort = SortOrder.Ascending;
+            ObjectCompare = new CaseInsensitiveComparer();
+        }
+
+        /// <summary>
+        /// Bare file names sort before paths that have a directory. In the same directory, file
+        /// names compare ignoring case. Otherwise the directory strings decide, so "C:\a\z.jpg"
+        /// sorts before "C:\b\a.jpg".
+        /// </summary>
+        public int Compare(string x, string y) {
+            string pathx = Path.GetDirectoryName(x.ToString());
+            string pathy = Path.GetDirectoryName(y.ToString());
+            if (string.IsNullOrEmpty(pathx) && string.IsNullOrEmpty(pathy)) {
+                return x.ToString().ToLower().CompareTo(y.ToString().ToLower());
+            } else if (string.IsNullOrEmpty(pathx) && !string.IsNullOrEmpty(pathy)) return -1;
+            else if (!string.IsNullOrEmpty(pathx) && string.IsNullOrEmpty(pathy)) return 1;
+            else if (pathx.ToLower() == pathy.ToLower()) {
+                return Path.GetFileName(x.ToString().ToLower()).CompareTo(Path.GetFileName(y.ToString()).ToLower());
+            } else {
+                return pathx.ToLower().CompareTo(pathy.ToLower());
+            }
+        }
+    }
+}
