@@ -97,7 +97,7 @@ namespace StampaImg {
 
         /// <summary>
         /// Picks the encoder from the file extension, ignoring case. Returns false for any other
-        /// extension, including ".tiff", and also when saving throws.
+        /// extension, and also when saving throws.
         /// </summary>
         public static bool SaveEx(this Bitmap bmp, string filename) {
             try {
@@ -115,6 +115,7 @@ namespace StampaImg {
                         bmp.Save(filename, ImageFormat.Png);
                         break;
                     case ".tif":
+                    case ".tiff":
                         bmp.Save(filename, ImageFormat.Tiff);
                         break;
                     case ".bmp":

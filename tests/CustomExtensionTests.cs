@@ -65,7 +65,8 @@ namespace StampaImg.Tests {
         public void SaveExWritesTheFormatOfTheExtension() {
             var _formats = new Dictionary<string, ImageFormat> {
                 { ".png", ImageFormat.Png }, { ".jpg", ImageFormat.Jpeg }, { ".JPEG", ImageFormat.Jpeg },
-                { ".bmp", ImageFormat.Bmp }, { ".gif", ImageFormat.Gif }, { ".tif", ImageFormat.Tiff }
+                { ".bmp", ImageFormat.Bmp }, { ".gif", ImageFormat.Gif }, { ".tif", ImageFormat.Tiff },
+                { ".tiff", ImageFormat.Tiff }
             };
             string _dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(_dir);
