@@ -28,7 +28,7 @@ namespace StampaImg.Tests {
         [Fact]
         public void LocalizeReplacesKnownTokensAndKeepsTheRest() {
             Load("en-US");
-            Localization.LoadML();
+            Localization.LoadML(); // a second call must not hit duplicate keys
             Assert.Equal("Quantity: @missing x", Localization.Localize("@quantity: @missing x"));
             Assert.Equal("plain text", Localization.Localize("plain text"));
         }
