@@ -28,7 +28,7 @@ namespace StampaImg {
                 // Grows the line one word at a time until it holds the whole remaining text or no
                 // longer fits.
                 while (accum != text) {
-                    accum = (accum + " " + words[i]).Trim();
+                    accum = i == 0 ? words[0] : accum + " " + words[i];
 
                     _txtSize = gr.MeasureString(accum, font);
                     // The line must be strictly narrower than rect, so a line exactly rect.Width

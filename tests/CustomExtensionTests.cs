@@ -44,6 +44,10 @@ namespace StampaImg.Tests {
             }
             Assert.True(_bands >= 3, "row bands: " + _bands);
             Assert.True(_columns.Max() <= _rect.Right, "ink past the rectangle at x " + _columns.Max());
+
+            // Two spaces in a row between words.
+            Draw("the quick  brown fox jumps over the lazy dog and runs far away into the  woods", StringAlignment.Near, out _rows, out _);
+            Assert.True(_rows.Max() - _rows.Min() > 40, "ink rows " + _rows.Min() + " to " + _rows.Max());
         }
 
         [Fact]
