@@ -87,7 +87,7 @@ namespace StampaImg {
             HashAlgorithm md5 = MD5.Create();
             int bytesRead = 0;
             byte[] buffer = new byte[1000000];
-            using (FileStream fileStream = new FileStream(filename, FileMode.Open)) {
+            using (FileStream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read)) {
                 while (true) {
                     bytesRead = fileStream.Read(buffer, 0, buffer.Length);
                     if (bytesRead > 0) {

@@ -12,6 +12,10 @@ namespace StampaImg.Tests {
             try {
                 File.WriteAllText(_file, "abc");
                 Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Localization.GetMD5(_file));
+                // A file that another reader holds open hashes the same.
+                using (new FileStream(_file, FileMode.Open, FileAccess.Read, FileShare.Read)) {
+                    Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Localization.GetMD5(_file));
+                }
             } finally {
                 File.Delete(_file);
             }
