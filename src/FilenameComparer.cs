@@ -20,14 +20,14 @@ namespace StampaImg {
         /// sorts before "C:\b\a.jpg".
         /// </summary>
         public int Compare(string x, string y) {
-            string pathx = Path.GetDirectoryName(x.ToString());
-            string pathy = Path.GetDirectoryName(y.ToString());
+            string pathx = Path.GetDirectoryName(x);
+            string pathy = Path.GetDirectoryName(y);
             if (string.IsNullOrEmpty(pathx) && string.IsNullOrEmpty(pathy)) {
-                return x.ToString().ToLower().CompareTo(y.ToString().ToLower());
+                return x.ToLower().CompareTo(y.ToLower());
             } else if (string.IsNullOrEmpty(pathx) && !string.IsNullOrEmpty(pathy)) return -1;
             else if (!string.IsNullOrEmpty(pathx) && string.IsNullOrEmpty(pathy)) return 1;
             else if (pathx.ToLower() == pathy.ToLower()) {
-                return Path.GetFileName(x.ToString().ToLower()).CompareTo(Path.GetFileName(y.ToString()).ToLower());
+                return Path.GetFileName(x.ToLower()).CompareTo(Path.GetFileName(y).ToLower());
             } else {
                 return pathx.ToLower().CompareTo(pathy.ToLower());
             }
