@@ -11,7 +11,7 @@ using System.Security.Cryptography;
 
 namespace StampaImg {
     public static class Localization {
-        public static CultureInfo Culture = System.Globalization.CultureInfo.InstalledUICulture;
+        public static CultureInfo Culture = CultureInfo.InstalledUICulture;
         private static Dictionary<string, string> _ml = new Dictionary<string, string>();
         /// <summary>
         /// Lower-case two-letter code of the installed UI language, e.g. "it".
@@ -47,7 +47,7 @@ namespace StampaImg {
             // Each @token is replaced by its entry, and a token with no entry stays as written.
             foreach (Match current in Regex.Matches(k, "@[a-zA-Z0-9_]+")) {
                 try {
-                    k = k.Replace(current.Value, Localization._ml[current.Value.Substring(1)]);
+                    k = k.Replace(current.Value, _ml[current.Value.Substring(1)]);
                 } catch (KeyNotFoundException) {
                     if (Debugger.IsAttached) Debug.Print("Missing key '" + current.Value + "'");
                 }
@@ -61,9 +61,9 @@ namespace StampaImg {
         /// <summary>
         /// Translates the form's controls recursively, but not the form's own caption.
         /// </summary>
-        public static void Translate(System.Windows.Forms.Form form) {
+        public static void Translate(Form form) {
             foreach (Control control in form.Controls) {
-                control.Text = Localization.Localize(control.Text);
+                control.Text = Localize(control.Text);
                 foreach (Control control2 in control.Controls) {
                     Translate(control2);
                 }
@@ -71,7 +71,7 @@ namespace StampaImg {
         }
 
         public static void Translate(Control control) {
-            control.Text = Localization.Localize(control.Text);
+            control.Text = Localize(control.Text);
             foreach (Control control2 in control.Controls) {
                 Translate(control2);
             }
