@@ -15,7 +15,7 @@ namespace StampaImg {
         /// </summary>
         public static void DrawStringLinux(this Graphics gr, string text, Font font, Brush brush, RectangleF rect, StringFormat sfmt) {
             float _currH = 0;
-            List<Tuple<float, float, string, SizeF>> delimitate_text = new List<Tuple<float, float, string, SizeF>>();
+            List<Tuple<float, float, string, SizeF>> _lines = new List<Tuple<float, float, string, SizeF>>();
             text = text.Trim();
 
             SizeF _txtSize;
@@ -45,7 +45,7 @@ namespace StampaImg {
                 }
                 
                 _txtSize = gr.MeasureString(currStr, font);
-                delimitate_text.Add(new Tuple<float, float, string, SizeF>(0f, _currH, currStr, _txtSize));
+                _lines.Add(new Tuple<float, float, string, SizeF>(0f, _currH, currStr, _txtSize));
 
                 _currH += _txtSize.Height * 1.1f;
 
@@ -57,32 +57,32 @@ namespace StampaImg {
                 text = text.Substring(currStr.Length + 1);
             }
             
-            if (delimitate_text.Count == 0) return;
-            var _realHeight = delimitate_text.Sum(item => item.Item4.Height) * 1.1f;
+            if (_lines.Count == 0) return;
+            var _realHeight = _lines.Sum(item => item.Item4.Height) * 1.1f;
             
             switch (sfmt.LineAlignment) {
                 case StringAlignment.Near:
-                    for (int i = 0; i < delimitate_text.Count; i++) {
-                        if (sfmt.Alignment == StringAlignment.Near) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Left, rect.Top + delimitate_text[i].Item2);
+                    for (int i = 0; i < _lines.Count; i++) {
+                        if (sfmt.Alignment == StringAlignment.Near) gr.DrawString(_lines[i].Item3, font, brush, rect.Left, rect.Top + _lines[i].Item2);
                         // Uses each line's own width, so every line is centred on its own.
-                        if (sfmt.Alignment == StringAlignment.Center) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Left + (rect.Width - delimitate_text[i].Item4.Width) / 2, rect.Top + delimitate_text[i].Item2);
-                        if (sfmt.Alignment == StringAlignment.Far) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Right - delimitate_text[i].Item4.Width, rect.Top + delimitate_text[i].Item2);
+                        if (sfmt.Alignment == StringAlignment.Center) gr.DrawString(_lines[i].Item3, font, brush, rect.Left + (rect.Width - _lines[i].Item4.Width) / 2, rect.Top + _lines[i].Item2);
+                        if (sfmt.Alignment == StringAlignment.Far) gr.DrawString(_lines[i].Item3, font, brush, rect.Right - _lines[i].Item4.Width, rect.Top + _lines[i].Item2);
                     }
                     break;
                 case StringAlignment.Center:
                     float _startY = (rect.Height - _realHeight) / 2;
-                    for (int i = 0; i < delimitate_text.Count; i++) {
-                        if (sfmt.Alignment == StringAlignment.Near) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Left, rect.Top + _startY + delimitate_text[i].Item2);
-                        if (sfmt.Alignment == StringAlignment.Center) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Left + (rect.Width - delimitate_text[i].Item4.Width) / 2, rect.Top + _startY + delimitate_text[i].Item2);
-                        if (sfmt.Alignment == StringAlignment.Far) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Right - delimitate_text[i].Item4.Width, rect.Top + _startY + delimitate_text[i].Item2);
+                    for (int i = 0; i < _lines.Count; i++) {
+                        if (sfmt.Alignment == StringAlignment.Near) gr.DrawString(_lines[i].Item3, font, brush, rect.Left, rect.Top + _startY + _lines[i].Item2);
+                        if (sfmt.Alignment == StringAlignment.Center) gr.DrawString(_lines[i].Item3, font, brush, rect.Left + (rect.Width - _lines[i].Item4.Width) / 2, rect.Top + _startY + _lines[i].Item2);
+                        if (sfmt.Alignment == StringAlignment.Far) gr.DrawString(_lines[i].Item3, font, brush, rect.Right - _lines[i].Item4.Width, rect.Top + _startY + _lines[i].Item2);
                     }
                     break;
                 case StringAlignment.Far:
                     _startY = rect.Height - _realHeight;
-                    for (int i = 0; i < delimitate_text.Count; i++) {
-                        if (sfmt.Alignment == StringAlignment.Near) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Left, rect.Top + _startY + delimitate_text[i].Item2);
-                        if (sfmt.Alignment == StringAlignment.Center) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Left + (rect.Width - delimitate_text[i].Item4.Width) / 2, rect.Top + _startY + delimitate_text[i].Item2);
-                        if (sfmt.Alignment == StringAlignment.Far) gr.DrawString(delimitate_text[i].Item3, font, brush, rect.Right - delimitate_text[i].Item4.Width, rect.Top + _startY + delimitate_text[i].Item2);
+                    for (int i = 0; i < _lines.Count; i++) {
+                        if (sfmt.Alignment == StringAlignment.Near) gr.DrawString(_lines[i].Item3, font, brush, rect.Left, rect.Top + _startY + _lines[i].Item2);
+                        if (sfmt.Alignment == StringAlignment.Center) gr.DrawString(_lines[i].Item3, font, brush, rect.Left + (rect.Width - _lines[i].Item4.Width) / 2, rect.Top + _startY + _lines[i].Item2);
+                        if (sfmt.Alignment == StringAlignment.Far) gr.DrawString(_lines[i].Item3, font, brush, rect.Right - _lines[i].Item4.Width, rect.Top + _startY + _lines[i].Item2);
                     }
                     break;
             }
